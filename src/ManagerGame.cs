@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ManagerGame : MonoBehaviour {
+
+	public int pokeballCount;
+	public GameObject go,menuEggs;
+	public Text morePocketBall;
+	public bool inAnim;
+	public string totalTimeGame;
+	public PocketBall pocketBall;
+	private float timeGame;
+
+	// Use this for initialization
+	void Start () {
+		pokeballCount = PlayerPrefs.GetInt("PocketBall",pokeballCount);
+		timeGame = float.Parse(PlayerPrefs.GetString("TimeInGame","0"));
+	}
+
+	// Update is called once per frame
+	void Update () {
+		timeGame += Time.deltaTime;
+		totalTimeGame = timeGame.ToString();
+		// The ball is ready while it rests in its place, balls are left and no catch effect plays.
+		pocketBall.ready = pocketBall.GetComponent<Rigidbody>().isKinematic && !pocketBall.directionChosen && pokeballCount > 0 && !inAnim;
+	}
+	public void Catched()
+	{
+		PlayerPrefs.SetInt("Caught",PlayerPrefs.GetInt("Caught") + 1);
+	}
+}

@@ -1,0 +1,152 @@
+// A plain stand-in for the Unity engine and the phone, which can't run here: only the types and members
+// that the scripts call. No physics, no rendering. The host (the example) builds the scene, sets each
+// frame's input, the cameras and the screen, and calls Engine.Frame; what a device does is printed.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine {
+	public static class Engine {
+		public static void NewScene () { GameObject.all.Clear(); Application.isPlaying = true; }
+		public static void Frame (float deltaTime) {
+			Time.deltaTime = deltaTime;
+			var scripts = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
+			foreach (var m in scripts.Where(m => !m.started)) { m.started = true; m.Call("Start"); }
+			foreach (var m in scripts) m.Call("FixedUpdate");
+			foreach (var m in scripts) m.Call("Update");
+			foreach (var m in scripts) m.Step();
+		}
+	}
+	public class Object {
+		public string name;
+		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; g.transform.rotation = rotation; return g; }
+		public static void Destroy (Object o) { if (o is GameObject g) GameObject.all.Remove(g); }
+	}
+	public class Component : Object {
+		public GameObject gameObject;
+		public Transform transform => gameObject.transform;
+		public T GetComponent<T> () => gameObject.GetComponent<T>();
+	}
+	public class Behaviour : Component { public bool enabled = true; }
+	public class MonoBehaviour : Behaviour {
+		internal bool started;
+		List<IEnumerator> routines = new List<IEnumerator>();
+		public void StartCoroutine (IEnumerator routine) { if (routine.MoveNext()) routines.Add(routine); }
+		internal void Step () {
+			foreach (var r in routines.ToArray())
+				if (!(r.Current is WaitForSeconds w && (w.seconds -= Time.deltaTime) > 1e-4f) && !r.MoveNext()) routines.Remove(r);
+		}
+		internal void Call (string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+	}
+	public class GameObject : Object {
+		public static List<GameObject> all = new List<GameObject>();
+		public List<Component> components = new List<Component>();
+		public string tag = "";
+		public Transform transform;
+		bool active = true;
+		public GameObject (string name) { this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
+		public GameObject gameObject => this;
+		public bool activeInHierarchy => active;
+		public void SetActive (bool value) => active = value;
+		public bool CompareTag (string t) => tag == t;
+		public T GetComponent<T> () => components.OfType<T>().FirstOrDefault();
+		public T AddComponent<T> () where T : Component, new() { var c = new T { gameObject = this, name = name }; components.Add(c); return c; }
+		public static GameObject FindGameObjectWithTag (string t) => all.Find(g => g.active && g.tag == t);
+		public void SendMessage (string method, object value) { foreach (var m in components.OfType<MonoBehaviour>().ToArray()) m.Call(method, value); }
+	}
+	public class Transform : Component {
+		public Vector3 position;
+		public Quaternion rotation;
+		public void Rotate (Vector3 eulers) => rotation.eulerAngles += eulers;
+	}
+	public enum ForceMode { Force, Impulse }
+	public class Rigidbody : Component {
+		public bool useGravity, isKinematic;
+		public Vector3 impulse;
+		public void AddRelativeForce (float x, float y, float z, ForceMode mode) => impulse = new Vector3(x, y, z);
+	}
+	public class Collider : Component { }
+	public class AudioSource : Behaviour { public void Play () => Console.WriteLine("sound " + name); }
+	public class Material { public Texture mainTexture; }
+	public class MeshRenderer : Component { public Material material = new Material(); }
+	public class Texture { }
+	public struct WebCamDevice { public string name; public bool isFrontFacing; }
+	public class WebCamTexture : Texture {
+		public static WebCamDevice[] devices = new WebCamDevice[0];
+		public string deviceName;
+		public int requestedWidth, requestedHeight, requestedFPS;
+		public bool isPlaying;
+		public WebCamTexture (string deviceName, int width, int height, int fps) { this.deviceName = deviceName; requestedWidth = width; requestedHeight = height; requestedFPS = fps; }
+		public void Play () => isPlaying = true;
+		public override string ToString () => $"\"{deviceName}\" {requestedWidth}x{requestedHeight} {requestedFPS}fps" + (isPlaying ? " playing" : "");
+	}
+	public static class Screen { public static int width = 1080, height = 1920; }
+	public struct Vector2 {
+		public float x, y;
+		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		public static Vector2 zero => new Vector2(0, 0);
+		public static Vector2 operator - (Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
+	}
+	public struct Vector3 {
+		public float x, y, z;
+		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public static Vector3 right => new Vector3(1, 0, 0);
+		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator * (Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+		public override string ToString () => $"({x}, {y}, {z})";
+	}
+	public struct Quaternion { public Vector3 eulerAngles; public static Quaternion identity => new Quaternion(); }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public struct Touch { public Vector2 position; public TouchPhase phase; }
+	public enum KeyCode { None, Escape }
+	public static class Input {
+		public static Touch[] touches = new Touch[0];
+		public static string buttonDown;
+		public static KeyCode keyHeld;
+		public static int touchCount => touches.Length;
+		public static Touch GetTouch (int index) => touches[index];
+		public static bool GetButtonDown (string button) => button == buttonDown;
+		public static bool GetKey (KeyCode key) => key == keyHeld;
+	}
+	public static class Time { public static float deltaTime; }
+	public static class Random {
+		static System.Random random = new System.Random();
+		public static void InitState (int seed) => random = new System.Random(seed);
+		public static float Range (float min, float max) => min + (float)random.NextDouble() * (max - min);
+		public static int Range (int min, int max) => random.Next(min, max);
+	}
+	public static class Mathf {
+		public static float Abs (float f) => Math.Abs(f);
+		public static float Max (float a, float b) => Math.Max(a, b);
+	}
+	public static class PlayerPrefs {
+		static Dictionary<string, object> values = new Dictionary<string, object>();
+		static T Get<T> (string key, T defaultValue) => values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
+		public static int GetInt (string key, int defaultValue = 0) => Get(key, defaultValue);
+		public static float GetFloat (string key, float defaultValue = 0) => Get(key, defaultValue);
+		public static string GetString (string key, string defaultValue = "") => Get(key, defaultValue);
+		public static void SetInt (string key, int value) => values[key] = value;
+		public static void SetFloat (string key, float value) => values[key] = value;
+		public static void SetString (string key, string value) => values[key] = value;
+		public static void DeleteAll () => values.Clear();
+	}
+	public class WaitForSeconds { public float seconds; public WaitForSeconds (float seconds) { this.seconds = seconds; } }
+	public static class Application {
+		public static bool isPlaying = true;
+		public static void Quit () { Console.WriteLine("quit"); isPlaying = false; }
+		public static void OpenURL (string url) => Console.WriteLine("open " + url);
+	}
+	public class AndroidJavaObject {
+		protected string className;
+		public AndroidJavaObject (string className, params object[] args) { this.className = className; }
+		public void Call (string method, params object[] args) => Console.WriteLine($"{className}.{method}({string.Join(", ", args)})");
+		public T Call<T> (string method, params object[] args) { Call(method, args); return (T)(object)this; }
+		public T GetStatic<T> (string field) => (T)(typeof(T) == typeof(string) ? className + "." + field : (object)new AndroidJavaObject(className + "." + field));
+		public override string ToString () => className;
+	}
+	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass (string className) : base(className) { } }
+}
+namespace UnityEngine.UI { public class Text : Behaviour { } }
+namespace UnityEngine.SocialPlatforms { public interface ISocialPlatform { } }
