@@ -1,6 +1,5 @@
-// A plain stand-in for the Unity engine and the phone, which can't run here: only the types and members
-// that the scripts call. No physics, no rendering. The host (the example) builds the scene, sets each
-// frame's input, the cameras and the screen, and calls Engine.Frame; what a device does is printed.
+// A plain stand-in for the Unity engine and the phone: only what the scripts call; no physics, no rendering.
+// The host sets the input, cameras and screen and runs Engine.Frame; what a device does is printed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,11 +23,7 @@ namespace UnityEngine {
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; g.transform.rotation = rotation; return g; }
 		public static void Destroy (Object o) { if (o is GameObject g) GameObject.all.Remove(g); }
 	}
-	public class Component : Object {
-		public GameObject gameObject;
-		public Transform transform => gameObject.transform;
-		public T GetComponent<T> () => gameObject.GetComponent<T>();
-	}
+	public class Component : Object { public GameObject gameObject; public Transform transform => gameObject.transform; public T GetComponent<T> () => gameObject.GetComponent<T>(); }
 	public class Behaviour : Component { public bool enabled = true; }
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
@@ -56,37 +51,27 @@ namespace UnityEngine {
 		public static GameObject FindGameObjectWithTag (string t) => all.Find(g => g.active && g.tag == t);
 		public void SendMessage (string method, object value) { foreach (var m in components.OfType<MonoBehaviour>().ToArray()) m.Call(method, value); }
 	}
-	public class Transform : Component {
-		public Vector3 position;
-		public Quaternion rotation;
-		public void Rotate (Vector3 eulers) => rotation.eulerAngles += eulers;
-	}
+	public class Transform : Component { public Vector3 position; public Quaternion rotation; public void Rotate (Vector3 eulers) => rotation.eulerAngles += eulers; }
 	public enum ForceMode { Force, Impulse }
-	public class Rigidbody : Component {
-		public bool useGravity, isKinematic;
-		public Vector3 impulse;
-		public void AddRelativeForce (float x, float y, float z, ForceMode mode) => impulse = new Vector3(x, y, z);
-	}
+	public class Rigidbody : Component { public bool useGravity, isKinematic; public Vector3 impulse; public void AddRelativeForce (float x, float y, float z, ForceMode mode) => impulse = new Vector3(x, y, z); }
 	public class Collider : Component { }
 	public class AudioSource : Behaviour { public void Play () => Console.WriteLine("sound " + name); }
 	public class Material { public Texture mainTexture; }
 	public class MeshRenderer : Component { public Material material = new Material(); }
-	public class Texture { }
+	public class Texture : Object { }
 	public struct WebCamDevice { public string name; public bool isFrontFacing; }
 	public class WebCamTexture : Texture {
 		public static WebCamDevice[] devices = new WebCamDevice[0];
-		public string deviceName;
-		public int requestedWidth, requestedHeight, requestedFPS;
-		public bool isPlaying;
-		public WebCamTexture (string deviceName, int width, int height, int fps) { this.deviceName = deviceName; requestedWidth = width; requestedHeight = height; requestedFPS = fps; }
-		public void Play () => isPlaying = true;
-		public override string ToString () => $"\"{deviceName}\" {requestedWidth}x{requestedHeight} {requestedFPS}fps" + (isPlaying ? " playing" : "");
+		string playing = "";
+		public WebCamTexture (string deviceName, int width, int height, int fps) => name = $"\"{deviceName}\" {width}x{height} {fps}fps";
+		public void Play () => playing = " playing";
+		public override string ToString () => name + playing;
 	}
 	public static class Screen { public static int width = 1080, height = 1920; }
 	public struct Vector2 {
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero => new Vector2(0, 0);
+		public static Vector2 zero => new Vector2();
 		public static Vector2 operator - (Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 	}
 	public struct Vector3 {
@@ -102,7 +87,7 @@ namespace UnityEngine {
 	public struct Touch { public Vector2 position; public TouchPhase phase; }
 	public enum KeyCode { None, Escape }
 	public static class Input {
-		public static Touch[] touches = new Touch[0];
+		public static Touch[] touches = { };
 		public static string buttonDown;
 		public static KeyCode keyHeld;
 		public static int touchCount => touches.Length;
@@ -117,10 +102,7 @@ namespace UnityEngine {
 		public static float Range (float min, float max) => min + (float)random.NextDouble() * (max - min);
 		public static int Range (int min, int max) => random.Next(min, max);
 	}
-	public static class Mathf {
-		public static float Abs (float f) => Math.Abs(f);
-		public static float Max (float a, float b) => Math.Max(a, b);
-	}
+	public static class Mathf { public static float Abs (float f) => Math.Abs(f); public static float Max (float a, float b) => Math.Max(a, b); }
 	public static class PlayerPrefs {
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 		static T Get<T> (string key, T defaultValue) => values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
