@@ -40,6 +40,8 @@ public class PocketBall : MonoBehaviour {
 			case TouchPhase.Began:
 				directionChosen = false;
 				startPos = touch.position;
+				timeTouch = 0;
+				direction = Vector2.zero;
 				inTimeTouch = true;
 				break;
 				
