@@ -4,12 +4,10 @@ public class IncubatorControl : MonoBehaviour {
 
 	public float timeLeft;
 
-	// Use this for initialization
 	void Start () {
 		timeLeft = PlayerPrefs.GetFloat("TimeLeft",timeLeft);
 	}
 
-	// Update is called once per frame
 	void Update () {
 		timeLeft = Mathf.Max(timeLeft - Time.deltaTime,0);
 	}

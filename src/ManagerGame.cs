@@ -11,17 +11,15 @@ public class ManagerGame : MonoBehaviour {
 	public PocketBall pocketBall;
 	private float timeGame;
 
-	// Use this for initialization
 	void Start () {
 		pokeballCount = PlayerPrefs.GetInt("PocketBall",pokeballCount);
 		timeGame = float.Parse(PlayerPrefs.GetString("TimeInGame","0"));
 	}
 
-	// Update is called once per frame
 	void Update () {
 		timeGame += Time.deltaTime;
 		totalTimeGame = timeGame.ToString();
-		// The ball is ready while it rests in its place, balls are left and no catch effect plays.
+		// Ready while the ball rests in its place, balls are left and no catch effect plays.
 		pocketBall.ready = pocketBall.GetComponent<Rigidbody>().isKinematic && !pocketBall.directionChosen && pokeballCount > 0 && !inAnim;
 	}
 	public void Catched()

@@ -1,17 +1,15 @@
-// A plain stand-in for the Unity engine and the phone: only what the scripts call; no physics, no rendering.
-// The host sets the input, cameras and screen and runs Engine.Frame; what a device does is printed.
+// A plain stand-in for the Unity engine and the phone, run by a host; it prints what a device does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using static System.Reflection.BindingFlags;
 
 namespace UnityEngine {
 	public static class Engine {
-		public static void NewScene () { GameObject.all.Clear(); Application.isPlaying = true; }
 		public static void Frame (float deltaTime) {
 			Time.deltaTime = deltaTime;
-			var scripts = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled).ToList();
+			var scripts = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var m in scripts.Where(m => !m.started)) { m.started = true; m.Call("Start"); }
 			foreach (var m in scripts) m.Call("FixedUpdate");
 			foreach (var m in scripts) m.Call("Update");
@@ -20,69 +18,66 @@ namespace UnityEngine {
 	}
 	public class Object {
 		public string name;
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; g.transform.rotation = rotation; return g; }
-		public static void Destroy (Object o) { if (o is GameObject g) GameObject.all.Remove(g); }
+		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; return g; }
+		public static void Destroy (Object o) => GameObject.all.Remove(o as GameObject);
 	}
 	public class Component : Object { public GameObject gameObject; public Transform transform => gameObject.transform; public T GetComponent<T> () => gameObject.GetComponent<T>(); }
 	public class Behaviour : Component { public bool enabled = true; }
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
-		List<IEnumerator> routines = new List<IEnumerator>();
+		List<IEnumerator> routines = new();
 		public void StartCoroutine (IEnumerator routine) { if (routine.MoveNext()) routines.Add(routine); }
 		internal void Step () {
 			foreach (var r in routines.ToArray())
 				if (!(r.Current is WaitForSeconds w && (w.seconds -= Time.deltaTime) > 1e-4f) && !r.MoveNext()) routines.Remove(r);
 		}
-		internal void Call (string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+		internal void Call (string method, params object[] args) => GetType().GetMethod(method, Instance | Public | NonPublic)?.Invoke(this, args);
 	}
 	public class GameObject : Object {
-		public static List<GameObject> all = new List<GameObject>();
-		public List<Component> components = new List<Component>();
+		public static List<GameObject> all = new();
+		public List<Component> components = new();
 		public string tag = "";
 		public Transform transform;
-		bool active = true;
 		public GameObject (string name) { this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
 		public GameObject gameObject => this;
-		public bool activeInHierarchy => active;
-		public void SetActive (bool value) => active = value;
+		public bool activeInHierarchy { get; private set; } = true;
+		public void SetActive (bool value) => activeInHierarchy = value;
 		public bool CompareTag (string t) => tag == t;
 		public T GetComponent<T> () => components.OfType<T>().FirstOrDefault();
 		public T AddComponent<T> () where T : Component, new() { var c = new T { gameObject = this, name = name }; components.Add(c); return c; }
-		public static GameObject FindGameObjectWithTag (string t) => all.Find(g => g.active && g.tag == t);
-		public void SendMessage (string method, object value) { foreach (var m in components.OfType<MonoBehaviour>().ToArray()) m.Call(method, value); }
+		public static GameObject FindGameObjectWithTag (string t) => all.Find(g => g.activeInHierarchy && g.tag == t);
+		public void SendMessage (string method, object value) { foreach (var m in components.OfType<MonoBehaviour>()) m.Call(method, value); }
 	}
-	public class Transform : Component { public Vector3 position; public Quaternion rotation; public void Rotate (Vector3 eulers) => rotation.eulerAngles += eulers; }
-	public enum ForceMode { Force, Impulse }
+	public class Transform : Component { public Vector3 position; public Quaternion rotation; public void Rotate (Vector3 eulers) { } }
+	public enum ForceMode { Impulse }
 	public class Rigidbody : Component { public bool useGravity, isKinematic; public Vector3 impulse; public void AddRelativeForce (float x, float y, float z, ForceMode mode) => impulse = new Vector3(x, y, z); }
 	public class Collider : Component { }
 	public class AudioSource : Behaviour { public void Play () => Console.WriteLine("sound " + name); }
 	public class Material { public Texture mainTexture; }
-	public class MeshRenderer : Component { public Material material = new Material(); }
+	public class MeshRenderer : Component { public Material material = new(); }
 	public class Texture : Object { }
 	public struct WebCamDevice { public string name; public bool isFrontFacing; }
 	public class WebCamTexture : Texture {
-		public static WebCamDevice[] devices = new WebCamDevice[0];
-		string playing = "";
+		public static WebCamDevice[] devices = { };
 		public WebCamTexture (string deviceName, int width, int height, int fps) => name = $"\"{deviceName}\" {width}x{height} {fps}fps";
-		public void Play () => playing = " playing";
-		public override string ToString () => name + playing;
+		public void Play () => name += " playing";
+		public override string ToString () => name;
 	}
 	public static class Screen { public static int width = 1080, height = 1920; }
 	public struct Vector2 {
 		public float x, y;
-		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		public Vector2 (float x, float y) => (this.x, this.y) = (x, y);
 		public static Vector2 zero => new Vector2();
 		public static Vector2 operator - (Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 	}
 	public struct Vector3 {
 		public float x, y, z;
-		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3 (float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator * (Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public override string ToString () => $"({x}, {y}, {z})";
 	}
-	public struct Quaternion { public Vector3 eulerAngles; public static Quaternion identity => new Quaternion(); }
+	public struct Quaternion { public static Quaternion identity; }
 	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public struct Touch { public Vector2 position; public TouchPhase phase; }
 	public enum KeyCode { None, Escape }
@@ -97,24 +92,23 @@ namespace UnityEngine {
 	}
 	public static class Time { public static float deltaTime; }
 	public static class Random {
-		static System.Random random = new System.Random();
+		static System.Random random = new();
 		public static void InitState (int seed) => random = new System.Random(seed);
 		public static float Range (float min, float max) => min + (float)random.NextDouble() * (max - min);
 		public static int Range (int min, int max) => random.Next(min, max);
 	}
 	public static class Mathf { public static float Abs (float f) => Math.Abs(f); public static float Max (float a, float b) => Math.Max(a, b); }
 	public static class PlayerPrefs {
-		static Dictionary<string, object> values = new Dictionary<string, object>();
-		static T Get<T> (string key, T defaultValue) => values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
-		public static int GetInt (string key, int defaultValue = 0) => Get(key, defaultValue);
-		public static float GetFloat (string key, float defaultValue = 0) => Get(key, defaultValue);
-		public static string GetString (string key, string defaultValue = "") => Get(key, defaultValue);
+		static Dictionary<string, object> values = new();
+		public static int GetInt (string key, int defaultValue = 0) => (int)values.GetValueOrDefault(key, defaultValue);
+		public static float GetFloat (string key, float defaultValue = 0) => (float)values.GetValueOrDefault(key, defaultValue);
+		public static string GetString (string key, string defaultValue = "") => (string)values.GetValueOrDefault(key, defaultValue);
 		public static void SetInt (string key, int value) => values[key] = value;
 		public static void SetFloat (string key, float value) => values[key] = value;
 		public static void SetString (string key, string value) => values[key] = value;
 		public static void DeleteAll () => values.Clear();
 	}
-	public class WaitForSeconds { public float seconds; public WaitForSeconds (float seconds) { this.seconds = seconds; } }
+	public class WaitForSeconds { public float seconds; public WaitForSeconds (float seconds) => this.seconds = seconds; }
 	public static class Application {
 		public static bool isPlaying = true;
 		public static void Quit () { Console.WriteLine("quit"); isPlaying = false; }
@@ -122,7 +116,7 @@ namespace UnityEngine {
 	}
 	public class AndroidJavaObject {
 		protected string className;
-		public AndroidJavaObject (string className, params object[] args) { this.className = className; }
+		public AndroidJavaObject (string className) => this.className = className;
 		public void Call (string method, params object[] args) => Console.WriteLine($"{className}.{method}({string.Join(", ", args)})");
 		public T Call<T> (string method, params object[] args) { Call(method, args); return (T)(object)this; }
 		public T GetStatic<T> (string field) => (T)(typeof(T) == typeof(string) ? className + "." + field : (object)new AndroidJavaObject(className + "." + field));
