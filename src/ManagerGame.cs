@@ -7,7 +7,7 @@ public class ManagerGame : MonoBehaviour {
 	public GameObject go,menuEggs;
 	public Text morePocketBall;
 	public bool inAnim;
-	public string totalTimeGame;
+	public string totalTimeGame => timeGame.ToString();
 	public PocketBall pocketBall;
 	private float timeGame;
 
@@ -18,7 +18,6 @@ public class ManagerGame : MonoBehaviour {
 
 	void Update () {
 		timeGame += Time.deltaTime;
-		totalTimeGame = timeGame.ToString();
 		// Ready while the ball rests in its place, balls are left and no catch effect plays.
 		pocketBall.ready = pocketBall.GetComponent<Rigidbody>().isKinematic && !pocketBall.directionChosen && pokeballCount > 0 && !inAnim;
 	}
