@@ -24,4 +24,7 @@ public class backgroundCamera : MonoBehaviour {
 	void Update (){
 	
 	}
+	void OnDestroy (){
+		CameraTexture.Stop ();
+	}
 }

@@ -60,7 +60,7 @@ namespace UnityEngine {
 	public class WebCamTexture : Texture {
 		public static WebCamDevice[] devices = { };
 		public WebCamTexture (string deviceName, int width, int height, int fps) => name = $"\"{deviceName}\" {width}x{height} {fps}fps";
-		public void Play () => name += " playing";
+		public void Play () => name += " playing"; public void Stop () { }
 		public override string ToString () => name;
 	}
 	public static class Screen { public static int width = 1080, height = 1920; }
