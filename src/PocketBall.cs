@@ -150,7 +150,7 @@ public class PocketBall : MonoBehaviour {
 		yield return new WaitForSeconds(2.5f);
 		managerGame.Catched();
 		managerGame.inAnim = false;
-		Destroy(g.gameObject);
+		Destroy(g);
 		gameObject.transform.position = PokeballPos.position;
 		gameObject.transform.rotation = PokeballPos.rotation;
 		catching = false;

@@ -39,7 +39,6 @@ namespace UnityEngine {
 		public string tag = "";
 		public Transform transform;
 		public GameObject (string name) { this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
-		public GameObject gameObject => this;
 		public bool activeInHierarchy { get; private set; } = true;
 		public void SetActive (bool value) => activeInHierarchy = value;
 		public bool CompareTag (string t) => tag == t;
