@@ -144,7 +144,7 @@ public class PocketBall : MonoBehaviour {
 	/// </summary>
 	IEnumerator Catched()
 	{
-		GameObject g = Instantiate(boom,gameObject.transform.position,Quaternion.identity) as GameObject;
+		GameObject g = Instantiate(boom,gameObject.transform.position,Quaternion.identity);
 		gameObject.GetComponent<AudioSource>().Play();
 		managerGame.inAnim = true;
 		yield return new WaitForSeconds(2.5f);

@@ -18,7 +18,7 @@ namespace UnityEngine {
 	}
 	public class Object {
 		public string name;
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; return g; }
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object { var g = new GameObject(original.name + "(Clone)"); g.transform.position = position; return (T)(Object)g; }
 		public static void Destroy (Object o) => GameObject.all.Remove(o as GameObject);
 	}
 	public class Component : Object { public GameObject gameObject; public Transform transform => gameObject.transform; public T GetComponent<T> () => gameObject.GetComponent<T>(); }
